@@ -1,0 +1,6 @@
+// Engine stand-in (Unity): a coroutine yields it to go on once the frame is done.
+namespace UnityEngine {
+
+	public class WaitForEndOfFrame {
+	}
+}
