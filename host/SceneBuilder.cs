@@ -111,8 +111,8 @@ public static class SceneBuilder {
 	}
 
 	/// <summary>
-	/// One new object per UI field, under the panel its name starts with; arrays of five, one
-	/// GameModeItem per level.
+	/// One new object per UI field, under the panel (or the bonus banner) its name starts with; arrays
+	/// of five, one GameModeItem per level.
 	/// </summary>
 	static MenuLogic BuildMenuLogic() {
 
@@ -125,7 +125,7 @@ public static class SceneBuilder {
 
 		foreach (FieldInfo _field in typeof(MenuLogic).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).Where(__f => __f.GetValue(_menu) == null)) {
 
-			string _panelName = _field.Name == "wordBonus" ? "panelGame" : _field.Name == "gameModeItems" ? "panelGameModeSelection" : panels.LastOrDefault(_field.Name.StartsWith);
+			string _panelName = _field.Name == "wordBonus" ? "panelGame" : _field.Name == "gameModeItems" ? "panelGameModeSelection" : panels.Append("panelGameOverBannerBonus").LastOrDefault(__p => _field.Name.StartsWith(__p) && _field.Name != __p);
 			Transform _parent = _panelName == null ? _menu.transform : ((GameObject)typeof(MenuLogic).GetField(_panelName).GetValue(_menu)).transform;
 			Type _type = _field.FieldType;
 
