@@ -199,7 +199,7 @@ public class MenuLogic : MonoBehaviour {
 
 		panelGame.SetActive(false);
 		panelGameOver.SetActive(false);
-        panelGameModeSelection.SetActive(false);
+        HidePanelGameModeSelection();
 
 		panelMenuButtonLevelAnimation.Play("UIMenuButtonLevelShake");
 

@@ -75,8 +75,7 @@ public class RampExplode : LevelDynamicObject
         mesh.SetActive(false);
         meshBroken1.SetActive(true);
         CancelInvoke("VisualBreak2");
-        // Both damaged stages use delayToBroken2, so delayToBroken1 has no effect here.
-        Invoke("VisualBreak2", delayToBroken2);
+        Invoke("VisualBreak2", delayToBroken1);
 
     }
 

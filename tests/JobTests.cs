@@ -57,11 +57,14 @@ public class JobTests : GameTest {
 	public void RampBreaksInTwoStagesLeavesAndComesBackWhole() {
 
 		RampExplode _ramp = Object.FindObjectsOfType<RampExplode>().Single();
+		RampExplode.delayToBroken1 = 0.3f;
 
 		Press(Menu.PressMenuButtonPlay);
 		Hold(3.2f);
 		PlayerLoop.Run(0.1f);
 		Assert.True(_ramp.meshBroken1.activeSelf && !_ramp.mesh.activeSelf);
+		PlayerLoop.Run(0.2f);
+		Assert.True(_ramp.meshBroken1.activeSelf);
 		PlayerLoop.Run(0.2f);
 		Assert.True(_ramp.meshBroken2.activeSelf && !_ramp.meshBroken1.activeSelf);
 		PlayerLoop.Run(0.2f);
@@ -74,6 +77,7 @@ public class JobTests : GameTest {
 		Press(Menu.PressMenuButtonPlay);
 		Assert.True(_ramp.mesh.activeSelf);
 		Assert.Equal(32.0f, _ramp.tr.position.x);
+		RampExplode.delayToBroken1 = 0.2f;
 	}
 
 	[Fact]
@@ -252,6 +256,9 @@ public class JobTests : GameTest {
 		Press(Menu.PressMenuButtonChangeGameMode);
 		Press(() => Menu.PressGameModeSelectionSelectLevel(1));
 		Assert.Equal("LEVEL 1", Menu.panelMenuGameLevel.text);
+		Menu.panelGameModeSelectionButtonVideoAd.SetActive(false);
+		PlayerLoop.Run(3.1f);
+		Assert.False(Menu.panelGameModeSelectionButtonVideoAd.activeSelf);
 
 		Press(Menu.PressMenuButtonChangeGameMode);
 		Press(Menu.PressGameModeSelectionButtonBack);
