@@ -224,8 +224,6 @@ public class MenuLogic : MonoBehaviour {
 		HideButtonWatchVideoAd();
 		UpdatePanelMenuIAP();
 
-		HideButtonWatchVideoAd();
-
 		HidePanelShop();
 
 		// The level label shows levelId as is, so level 1 reads "LEVEL 1".
