@@ -89,8 +89,6 @@ public class RampExplode : LevelDynamicObject
 
     void VisualBreak3()
     {
-        rb.isKinematic = true;
-
         CancelInvoke();
         // Moving the ramp far away and making its collider a trigger takes it out of play without
         // deactivating it.
